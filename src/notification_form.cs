@@ -79,6 +79,10 @@ namespace SWAT_4_Automator
             if (notifyType == NotifyType.Error)
                 Current.Show();
 
+            //One still waiting is listed now, only the last of a burst is heard
+            if (Current.timer.Enabled)
+                Current.listView.Items.Insert(0, Current._lastText, (int)Current._lastNotifyType - 1);
+
             Current._lastText = text;
             Current._lastNotifyType = notifyType;
 

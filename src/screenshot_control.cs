@@ -35,11 +35,11 @@ namespace SWAT_4_Automator
             String swatDir = String.Empty;
             if (isTSS)
             {
-                swatDir = Properties.Settings.Default.SwatDir + @"\ContentExpansion\System";
+                swatDir = Path.Combine(Properties.Settings.Default.SwatDir, "ContentExpansion", "System");
             }
             else
             {
-                swatDir = Properties.Settings.Default.SwatDir + @"\Content\System";
+                swatDir = Path.Combine(Properties.Settings.Default.SwatDir, "Content", "System");
             }
 
             LoadImages(swatDir);
@@ -96,8 +96,8 @@ namespace SWAT_4_Automator
 
         private void btnDeleteAll_Click(object sender, EventArgs e)
         {
-            string swatScreenPath = Properties.Settings.Default.SwatDir + @"\Content\System";
-            string tssScreenPath = Properties.Settings.Default.SwatDir + @"\ContentExpansion\System";
+            string swatScreenPath = Path.Combine(Properties.Settings.Default.SwatDir, "Content", "System");
+            string tssScreenPath = Path.Combine(Properties.Settings.Default.SwatDir, "ContentExpansion", "System");
 
             if (Directory.Exists(swatScreenPath))
                 this.DeleteAllScreenShots(swatScreenPath);
@@ -131,15 +131,15 @@ namespace SWAT_4_Automator
 
         private void btnMove_Click(object sender, EventArgs e)
         {
-            string swatScreenPath = Properties.Settings.Default.SwatDir + @"\Content\System";
-            string tssTrenchesPath = Properties.Settings.Default.SwatDir + @"\ContentExpansion\System";
+            string swatScreenPath = Path.Combine(Properties.Settings.Default.SwatDir, "Content", "System");
+            string tssTrenchesPath = Path.Combine(Properties.Settings.Default.SwatDir, "ContentExpansion", "System");
             string myPicturesPath = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
 
             if (string.IsNullOrEmpty(myPicturesPath))
                 NotificationForm.AddNotification("\"My Pictures\" was not found", NotificationForm.NotifyType.Error);
             else
             {
-                myPicturesPath += @"\SWAT4 Screenshots\";
+                myPicturesPath = Path.Combine(myPicturesPath, "SWAT4 Screenshots") + Path.DirectorySeparatorChar;
 
                 if (!Directory.Exists(myPicturesPath))
                     Directory.CreateDirectory(myPicturesPath);

@@ -144,13 +144,13 @@ namespace SWAT_4_Automator
                     SetSWatDir(hitDir);
                     ShowBackupPrompt();
                 }
-                else if (Directory.Exists(pf + "\\swat 4"))
+                else if (Directory.Exists(pf + Path.DirectorySeparatorChar + "swat 4"))
                 {
                     hitDir = pf + Path.DirectorySeparatorChar + "swat 4";
                     SetSWatDir(hitDir);
                     ShowBackupPrompt();
                 }
-                else if (Directory.Exists(pf + "\\sierra\\swat 4"))
+                else if (Directory.Exists(pf + Path.DirectorySeparatorChar + "sierra" + Path.DirectorySeparatorChar + "swat 4"))
                 {
                     hitDir = pf + Path.DirectorySeparatorChar + "sierra" + Path.DirectorySeparatorChar + "swat 4";
                     SetSWatDir(hitDir);
@@ -167,11 +167,11 @@ namespace SWAT_4_Automator
 
         void SetSWatDir(string dir)
         {
-            if (!Directory.Exists(dir + "\\Content\\"))
+            if (!Directory.Exists(dir + Path.DirectorySeparatorChar + "Content" + Path.DirectorySeparatorChar))
             {
                 NotificationForm.AddNotification("The SWAT4 directory set does not seem to contain a \"Content\" directory", NotificationForm.NotifyType.Warning);
             }
-            if (!Directory.Exists(dir + "\\ContentExpansion\\"))
+            if (!Directory.Exists(dir + Path.DirectorySeparatorChar + "ContentExpansion" + Path.DirectorySeparatorChar))
             {
                 NotificationForm.AddNotification("The SWAT4 directory set does not seem to contain a \"ContentExpansion\" directory", NotificationForm.NotifyType.Warning);
             }

@@ -250,14 +250,14 @@ namespace SWAT_4_Automator
             }
             else
             {
-                var normalDir = Settings.Default.SwatDir + "\\Content\\System\\SWAT4.ini";
+                var normalDir = Path.Combine(Settings.Default.SwatDir, "Content", "System", "SWAT4.ini");
                 var normalSet = SetFullScreenRes(normalDir);
                 if (normalSet)
                 {
                     var scrnSize = "(" + Screen.PrimaryScreen.Bounds.Width + "x" + Screen.PrimaryScreen.Bounds.Height + ")";
                     NotificationForm.AddNotification("SWAT 4 full-screen resolution set to " + scrnSize, NotificationForm.NotifyType.Success);
                 }
-                var expDir = Settings.Default.SwatDir + "\\ContentExpansion\\System\\SWAT4X.ini";
+                var expDir = Path.Combine(Settings.Default.SwatDir, "ContentExpansion", "System", "SWAT4X.ini");
                 var expSet = SetFullScreenRes(expDir);
                 if (expSet)
                 {
@@ -292,7 +292,7 @@ namespace SWAT_4_Automator
             }
             else
             {
-                var normalDir = Settings.Default.SwatDir + "\\Content\\System\\SWAT4.ini";
+                var normalDir = Path.Combine(Settings.Default.SwatDir, "Content", "System", "SWAT4.ini");
                 if (File.Exists(normalDir))
                 {
                     var editor = new IniEditor(normalDir);
@@ -308,7 +308,7 @@ namespace SWAT_4_Automator
                     var comment = "Could not find SWAT4.ini";
                     NotificationForm.AddNotification(comment, NotificationForm.NotifyType.Error);
                 }
-                var expDir = Settings.Default.SwatDir + "\\ContentExpansion\\System\\SWAT4X.ini";
+                var expDir = Path.Combine(Settings.Default.SwatDir, "ContentExpansion", "System", "SWAT4X.ini");
                 if (File.Exists(expDir))
                 {
                     var editor = new IniEditor(expDir);
@@ -335,7 +335,7 @@ namespace SWAT_4_Automator
                 return;
             }
 
-            var normalDir = Settings.Default.SwatDir + "\\Content\\System\\SWAT4.ini";
+            var normalDir = Path.Combine(Settings.Default.SwatDir, "Content", "System", "SWAT4.ini");
             if (File.Exists(normalDir))
             {
                 var editor = new IniEditor(normalDir);
@@ -352,7 +352,7 @@ namespace SWAT_4_Automator
                 var comment = "Could not find SWAT4.ini";
                 NotificationForm.AddNotification(comment, NotificationForm.NotifyType.Error);
             }
-            var expDir = Settings.Default.SwatDir + "\\ContentExpansion\\System\\SWAT4X.ini";
+            var expDir = Path.Combine(Settings.Default.SwatDir, "ContentExpansion", "System", "SWAT4X.ini");
             if (File.Exists(expDir))
             {
                 var editor = new IniEditor(expDir);
@@ -386,7 +386,7 @@ namespace SWAT_4_Automator
                     crouchCommand = "ToggleCrouching 0";
                 }
 
-                var normalDir = Settings.Default.SwatDir + "\\Content\\System\\User.ini";
+                var normalDir = Path.Combine(Settings.Default.SwatDir, "Content", "System", "User.ini");
                 if (File.Exists(normalDir))
                 {
                     var editor = new IniEditor(normalDir);
@@ -401,7 +401,7 @@ namespace SWAT_4_Automator
                 {
                     NotificationForm.AddNotification("Could not find User.ini", NotificationForm.NotifyType.Warning);
                 }
-                var expDir = Settings.Default.SwatDir + "\\ContentExpansion\\System\\User.ini";
+                var expDir = Path.Combine(Settings.Default.SwatDir, "ContentExpansion", "System", "User.ini");
                 if (File.Exists(expDir))
                 {
                     var editor = new IniEditor(expDir);
@@ -424,18 +424,18 @@ namespace SWAT_4_Automator
             var question = MessageBox.Show("Would you like to backup your current splash scenes?", Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (question == DialogResult.Yes)
             {
-                var normalBackDrop = Settings.Default.SwatDir + "\\Content\\Maps\\swat_splashscene.s4m";
-                var expDrop = Settings.Default.SwatDir + "\\ContentExpansion\\Maps\\swat_splashscene.s4m";
+                var normalBackDrop = Path.Combine(Settings.Default.SwatDir, "Content", "Maps", "swat_splashscene.s4m");
+                var expDrop = Path.Combine(Settings.Default.SwatDir, "ContentExpansion", "Maps", "swat_splashscene.s4m");
                 try
                 {
-                    if (!Directory.Exists("backups\\"))
+                    if (!Directory.Exists("Backups"))
                     {
-                        Directory.CreateDirectory("backups\\");
+                        Directory.CreateDirectory("Backups");
                     }
                     if (File.Exists(normalBackDrop))
                     {
                         var info = new FileInfo(normalBackDrop) {Attributes = System.IO.FileAttributes.Normal};
-                        var toPath = "backups\\" + Path.GetFileName(normalBackDrop);
+                        var toPath = Path.Combine("Backups", Path.GetFileName(normalBackDrop));
                         if (!File.Exists(toPath))
                         {
                             info.MoveTo(toPath);
@@ -445,7 +445,7 @@ namespace SWAT_4_Automator
                     if (File.Exists(expDrop))
                     {
                         var info = new FileInfo(expDrop) {Attributes = System.IO.FileAttributes.Normal};
-                        var toPath = "backups\\" + Path.GetFileName(expDrop);
+                        var toPath = Path.Combine("Backups", Path.GetFileName(expDrop));
                         if (!File.Exists(toPath))
                         {
                             info.MoveTo(toPath);
@@ -458,8 +458,8 @@ namespace SWAT_4_Automator
                 }
             }
 
-            var normalDrops = Settings.Default.SwatDir + "\\Content\\Maps\\";
-            var expDrops = Settings.Default.SwatDir + "\\ContentExpansion\\Maps\\";
+            var normalDrops = Path.Combine(Settings.Default.SwatDir, "Content", "Maps") + Path.DirectorySeparatorChar;
+            var expDrops = Path.Combine(Settings.Default.SwatDir, "ContentExpansion", "Maps") + Path.DirectorySeparatorChar;
 
             if (Directory.Exists(normalDrops))
             {
@@ -502,7 +502,9 @@ namespace SWAT_4_Automator
         {
             try
             {
-                editor.Save();
+                var error = editor.Save();
+                if (error != null)
+                    throw error;
                 return true;
             }
             catch (Exception ex)
@@ -522,7 +524,7 @@ namespace SWAT_4_Automator
             }
             else
             {
-                var normalDir = Settings.Default.SwatDir + "\\Content\\System\\swat4.ini";
+                var normalDir = Path.Combine(Settings.Default.SwatDir, "Content", "System", "SWAT4.ini");
                 if (File.Exists(normalDir))
                 {
                     var editor = new IniEditor(normalDir);
@@ -536,7 +538,7 @@ namespace SWAT_4_Automator
                 {
                     NotificationForm.AddNotification("Could not find SWAT4.ini", NotificationForm.NotifyType.Warning);
                 }
-                var expDir = Settings.Default.SwatDir + "\\ContentExpansion\\System\\swat4x.ini";
+                var expDir = Path.Combine(Settings.Default.SwatDir, "ContentExpansion", "System", "SWAT4X.ini");
                 if (File.Exists(expDir))
                 {
                     var editor = new IniEditor(expDir);
@@ -612,8 +614,8 @@ namespace SWAT_4_Automator
 
         private void btnCreateEditorShortcut_Click(object sender, EventArgs e)
         {
-            var normalDir = Settings.Default.SwatDir + "\\Content\\System\\SwatEd.exe";
-            var expDir = Settings.Default.SwatDir + "\\ContentExpansion\\System\\SwatEd.exe";
+            var normalDir = Path.Combine(Settings.Default.SwatDir, "Content", "System", "SwatEd.exe");
+            var expDir = Path.Combine(Settings.Default.SwatDir, "ContentExpansion", "System", "SwatEd.exe");
             if (File.Exists(expDir))
             {
                 CreateEditorShortcutToEditor(expDir);
@@ -630,7 +632,7 @@ namespace SWAT_4_Automator
             {
                 var desktopPath = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                 var shell = new WshShell();
-                IWshShortcut editorLink = (IWshShortcut)shell.CreateShortcut(desktopPath + "\\SWAT Editor.lnk");
+                IWshShortcut editorLink = (IWshShortcut)shell.CreateShortcut(Path.Combine(desktopPath, "SWAT Editor.lnk"));
                 editorLink.TargetPath = path;
                 editorLink.WorkingDirectory = Path.GetDirectoryName(path);
                 editorLink.Save();
@@ -662,10 +664,10 @@ namespace SWAT_4_Automator
             }
             else
             {
-                var normalDir = Settings.Default.SwatDir + "\\Content\\System\\SWAT4.ini";
+                var normalDir = Path.Combine(Settings.Default.SwatDir, "Content", "System", "SWAT4.ini");
                 var normalSet = SetNameProperty("[URL]", normalDir);
 
-                var normalUser = Settings.Default.SwatDir + "\\Content\\System\\User.ini";
+                var normalUser = Path.Combine(Settings.Default.SwatDir, "Content", "System", "User.ini");
                 var normalUserSet = SetNameProperty("[DefaultPlayer]", normalUser);
 
                 if (normalSet && normalUserSet)
@@ -673,10 +675,10 @@ namespace SWAT_4_Automator
                     NotificationForm.AddNotification(Environment.UserName + " is now your player name for SWAT4", NotificationForm.NotifyType.Success);
                 }
 
-                var expDir = Settings.Default.SwatDir + "\\ContentExpansion\\System\\SWAT4X.ini";
+                var expDir = Path.Combine(Settings.Default.SwatDir, "ContentExpansion", "System", "SWAT4X.ini");
                 var expSet = SetNameProperty("[URL]", expDir);
 
-                var expUser = Settings.Default.SwatDir + "\\ContentExpansion\\System\\User.ini";
+                var expUser = Path.Combine(Settings.Default.SwatDir, "ContentExpansion", "System", "User.ini");
                 var expUserSet = SetNameProperty("[DefaultPlayer]", expUser);
 
                 if (expSet && expUserSet)
