@@ -22,7 +22,7 @@ namespace SWAT_4_Automator.Tests
         public const string UserIni = "[DefaultPlayer]\r\nName=Player\r\nClass=SwatGame.SwatPlayer\r\n\r\n[Engine.Input]\r\nCtrl=\r\nShift=Walking\r\n";
 
         /// <summary>
-        /// A new SWAT 4 folder, made the program's, with the current directory beside it
+        /// A new SWAT 4 folder, made the program's, with the current directory, desktop and pictures beside it
         /// </summary>
         public static string MakeSwatDir()
         {
@@ -45,6 +45,9 @@ namespace SWAT_4_Automator.Tests
             }
             File.WriteAllText(Path.Combine(dir, "ContentExpansion", "System", "SwatEd.exe"), string.Empty);
             Environment.CurrentDirectory = root;
+            Directory.CreateDirectory(Path.Combine(root, "Desktop"));
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", Path.Combine(root, "Desktop"));
+            Environment.SetEnvironmentVariable("XDG_PICTURES_DIR", Path.Combine(root, "Pictures"));
             Properties.Settings.Default.SwatDir = dir;
             NotificationForm.Current = new NotificationForm();
             return dir;

@@ -341,6 +341,12 @@ namespace SWAT_4_Automator
 
                 e.Handled = true;
             }
+            else if (e.KeyCode == Keys.Delete)
+            {
+                //Mono's grid deletes rows without raising UserDeletedRow, so Del removes them here
+                btnRemoveSelected_Click(sender, e);
+                e.Handled = true;
+            }
         }
 
         private void dataGridView_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
@@ -476,6 +482,7 @@ namespace SWAT_4_Automator
             // dataGridView
             // 
             this.dataGridView.AllowUserToAddRows = false;
+            this.dataGridView.AllowUserToDeleteRows = false;
             this.dataGridView.AllowUserToResizeRows = false;
             this.dataGridView.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
             | System.Windows.Forms.AnchorStyles.Left)
