@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -10,14 +11,22 @@ namespace SWAT_4_Automator.Tests
     public class MainFormTests
     {
         [Fact]
-        public void StartsAsProgramDoesAndTheNextStartRestoresWhatClosingSaved()
+        public void StartsAsProgramDoesWarnsOfARunningGameAndTheNextStartRestoresWhatClosingSaved()
         {
             Ui.MakeSwatDir();
             Settings.Default.TabIndex = 0;
             Settings.Default.MainFormBounds = new Rectangle(-1, -1, -1, -1);
+            File.Copy("/bin/sleep", "swat4");
+            Process.Start("chmod", "+x swat4").WaitForExit();
 
-            var form = new MainForm(new[] { "-nosplash" });
+            MainForm form;
+            using (var game = Process.Start(Path.GetFullPath("swat4"), "30"))
+            {
+                form = new MainForm(new[] { "-nosplash" });
+                game.Kill();
+            }
             form.Show();
+            Assert.Contains("1: For many of the changes to apply you must restart SWAT4", Ui.Notifications());
             var tabs = Ui.Find<TabControl>(form, "tabControl");
             Assert.Equal("SWAT 4 Assistant", form.Text);
             Assert.Equal(new[] { "Ini Editor", "Express Edit", "Text Color Coding", "Console Commands", "Screenshots" },

@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -14,35 +13,37 @@ namespace SWAT_4_Automator
             InitializeComponent();
         }
 
-        protected override void OnVisibleChanged(EventArgs e)
+        protected override void SetVisibleCore(bool value)
         {
-            base.OnVisibleChanged(e);
+            base.SetVisibleCore(value);
 
             //Paint now, the message loop only starts with the main window
-            if (Visible)
+            if (value)
+            {
+                Application.DoEvents();
                 Refresh();
+            }
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            TextRenderer.DrawText(e.Graphics, Application.ProductName, Font, ClientRectangle, ForeColor,
+                TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
         }
 
         #region Designer
 
         private void InitializeComponent()
         {
-            Label lblName = new Label();
             this.SuspendLayout();
-            // 
-            // lblName
-            // 
-            lblName.Dock = DockStyle.Fill;
-            lblName.Font = new Font(FontFamily.GenericSansSerif, 20F, FontStyle.Bold);
-            lblName.ForeColor = Color.White;
-            lblName.Text = Application.ProductName;
-            lblName.TextAlign = ContentAlignment.MiddleCenter;
             // 
             // SplashScreen
             // 
             this.BackColor = Color.Black;
             this.ClientSize = new Size(400, 150);
-            this.Controls.Add(lblName);
+            this.Font = new Font(FontFamily.GenericSansSerif, 20F, FontStyle.Bold);
+            this.ForeColor = Color.White;
             this.FormBorderStyle = FormBorderStyle.None;
             this.Name = "SplashScreen";
             this.ShowInTaskbar = false;
