@@ -91,22 +91,14 @@ namespace SWAT_4_Automator.Tests
             return timer;
         }
 
-        public static void Pump(int milliseconds = 400)
-        {
-            var end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
-
         /// <summary>
-        /// The notifications listed, newest first, each as "icon index: text"
+        /// The notifications listed once the last has waited its turn, newest first, each as "icon index: text"
         /// </summary>
         public static string[] Notifications()
         {
-            Pump();
+            var timer = (System.Windows.Forms.Timer)typeof(NotificationForm).GetField("timer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(NotificationForm.Current);
+            for (var end = DateTime.Now.AddSeconds(10); timer.Enabled && DateTime.Now < end; Thread.Sleep(10))
+                Application.DoEvents();
             return Find<ListView>(NotificationForm.Current, "listView").Items.Cast<ListViewItem>()
                 .Select(i => i.ImageIndex + ": " + i.Text).ToArray();
         }
