@@ -24,6 +24,7 @@ namespace SWAT_4_Automator.Tests
             {
                 form = new MainForm(new[] { "-nosplash" });
                 game.Kill();
+                game.WaitForExit();
             }
             form.Show();
             Assert.Contains("1: For many of the changes to apply you must restart SWAT4", Ui.Notifications());
