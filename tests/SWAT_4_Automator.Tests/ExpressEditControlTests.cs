@@ -74,9 +74,11 @@ namespace SWAT_4_Automator.Tests
         public void BlankBackdropKeepsTheOldSceneInBackupsAndGoesToBothMapsFolders()
         {
             File.WriteAllText(Path.Combine(_swat, "Content", "Maps", "swat_splashscene.s4m"), "old scene");
+            File.WriteAllText(Path.Combine(_swat, "ContentExpansion", "Maps", "swat_splashscene.s4m"), "old TSS scene");
             using (Ui.OnDialogs(f => f.DialogResult = DialogResult.Yes))
                 Click("btnUseBackDrop");
             Assert.Equal("old scene", File.ReadAllText(Path.Combine("Backups", "swat_splashscene.s4m")));
+            Assert.Equal("old TSS scene", File.ReadAllText(Path.Combine("Backups", "ContentExpansion", "swat_splashscene.s4m")));
             Assert.Equal(Resources.swat_splashscene, File.ReadAllBytes(Path.Combine(_swat, "Content", "Maps", "swat_splashscene.s4m")));
             Assert.Equal(Resources.swat_splashscene, File.ReadAllBytes(Path.Combine(_swat, "ContentExpansion", "Maps", "swat_splashscene.s4m")));
         }

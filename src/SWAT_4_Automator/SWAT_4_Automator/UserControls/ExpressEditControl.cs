@@ -445,7 +445,8 @@ namespace SWAT_4_Automator
                     if (File.Exists(expDrop))
                     {
                         var info = new FileInfo(expDrop) {Attributes = System.IO.FileAttributes.Normal};
-                        var toPath = Path.Combine("Backups", Path.GetFileName(expDrop));
+                        var toPath = Path.Combine("Backups", "ContentExpansion", Path.GetFileName(expDrop));
+                        Directory.CreateDirectory(Path.GetDirectoryName(toPath));
                         if (!File.Exists(toPath))
                         {
                             info.MoveTo(toPath);
