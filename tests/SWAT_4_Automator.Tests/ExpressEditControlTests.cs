@@ -118,6 +118,10 @@ namespace SWAT_4_Automator.Tests
 
             Click("btnSetName");
             AssertIniFiles(Ui.Swat4Ini.Replace("Name=Player", "Name=" + Environment.UserName), Ui.UserIni.Replace("Name=Player", "Name=" + Environment.UserName));
+
+            using (new FileStream(Path.Combine(_swat, "Content", "System", "User.ini"), FileMode.Open, FileAccess.Read, FileShare.Read))
+                Click("btnSetName");
+            Assert.Single(Ui.Notifications(), n => n.EndsWith(" is now your player name for SWAT4"));
         }
 
         [Fact]

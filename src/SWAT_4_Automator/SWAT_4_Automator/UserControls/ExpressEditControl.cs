@@ -696,8 +696,7 @@ namespace SWAT_4_Automator
             {
                 var editor = new IniEditor(fileName);
                 editor.ModifyValue(section, "Name", userName, false, true);
-                SaveIniEditor(editor);
-                return true;
+                return SaveIniEditor(editor);
             }
             NotificationForm.AddNotification("Could not find " + fileName, NotificationForm.NotifyType.Warning);
             return false;
