@@ -16,8 +16,7 @@ namespace SelnoNex.ExtendedControls
 
         #region Properties
 
-        bool _layoutOnResize;
-        public bool LayoutOnResize { get => _layoutOnResize; set => _layoutOnResize = value; }
+        public bool LayoutOnResize { get; set; }
 
         [Description("Indicates how much space there will be between the child controls"),
         DefaultValue(10),
@@ -52,29 +51,29 @@ namespace SelnoNex.ExtendedControls
         {
             AutoScrollPosition = Point.Empty;
             
-            int rowIndex = 0, controlX = 0, rowControlY = 0;
+            int columnIndex = 0, rowIndex = 0;
             foreach (Control c in this.Controls)
             {
-                var x = controlX = _controlSpacing + (c.Width + _controlSpacing) * rowIndex;
-                var y = _controlSpacing + (_controlSpacing + c.Height) * rowControlY;
-                rowIndex++;
+                var x = _controlSpacing + (c.Width + _controlSpacing) * columnIndex;
+                var y = _controlSpacing + (_controlSpacing + c.Height) * rowIndex;
+                columnIndex++;
 
                 var loc = new Point(x, y);
-                if (controlX + c.Width < Width)
+                if (x + c.Width < Width)
                     c.Location = loc;
                 else
                 {
-                    rowIndex = 0;
-                    rowControlY++;
-                    var controlX2 = x = controlX = _controlSpacing + (_controlSpacing + c.Width) * rowIndex;
-                    var rowControlY2 = y = _controlSpacing + (_controlSpacing + c.Height) * rowControlY;
+                    columnIndex = 0;
+                    rowIndex++;
+                    x = _controlSpacing + (_controlSpacing + c.Width) * columnIndex;
+                    y = _controlSpacing + (_controlSpacing + c.Height) * rowIndex;
 
-                    Point loc2 = new Point(controlX2, rowControlY2);
+                    Point loc2 = new Point(x, y);
 
                     if (!c.Location.Equals(loc2))
                         c.Location = loc2;
 
-                    rowIndex++;
+                    columnIndex++;
                 }
             }
         }
