@@ -58,7 +58,7 @@ namespace SWAT_4_Automator.Tests
             Assert.Contains("1: You have made no backups yet", Ui.Notifications());
 
             Directory.Move(Path.Combine(swat, "ContentExpansion"), Path.Combine(swat, "Expansion"));
-            Ui.Call(form, "SetSWatDir", swat);
+            Ui.Call(form, "SetSwatDir", swat);
             using (Ui.OnDialogs(f => Ui.Find<Button>(f, "btnYes").PerformClick()))
                 Ui.Call(form, "ShowBackupPrompt");
 

@@ -135,37 +135,37 @@ namespace SWAT_4_Automator
                 if (Directory.Exists(pf86 + Path.DirectorySeparatorChar + "swat 4"))
                 {
                     hitDir = pf86 + Path.DirectorySeparatorChar + "swat 4";
-                    SetSWatDir(hitDir);
+                    SetSwatDir(hitDir);
                     ShowBackupPrompt();
                 }
                 else if (Directory.Exists(pf86 + Path.DirectorySeparatorChar + "sierra" + Path.DirectorySeparatorChar + "swat 4"))
                 {
                     hitDir = pf86 + Path.DirectorySeparatorChar + "sierra" + Path.DirectorySeparatorChar + "swat 4";
-                    SetSWatDir(hitDir);
+                    SetSwatDir(hitDir);
                     ShowBackupPrompt();
                 }
                 else if (Directory.Exists(pf + Path.DirectorySeparatorChar + "swat 4"))
                 {
                     hitDir = pf + Path.DirectorySeparatorChar + "swat 4";
-                    SetSWatDir(hitDir);
+                    SetSwatDir(hitDir);
                     ShowBackupPrompt();
                 }
                 else if (Directory.Exists(pf + Path.DirectorySeparatorChar + "sierra" + Path.DirectorySeparatorChar + "swat 4"))
                 {
                     hitDir = pf + Path.DirectorySeparatorChar + "sierra" + Path.DirectorySeparatorChar + "swat 4";
-                    SetSWatDir(hitDir);
+                    SetSwatDir(hitDir);
                     ShowBackupPrompt();
                 }
             }
             else
             {
-                SetSWatDir(Settings.Default.SwatDir);
+                SetSwatDir(Settings.Default.SwatDir);
                 tabControl.Enabled = true;
                 UpdateAll();
             }
         }
 
-        void SetSWatDir(string dir)
+        void SetSwatDir(string dir)
         {
             if (!Directory.Exists(dir + Path.DirectorySeparatorChar + "Content" + Path.DirectorySeparatorChar))
             {
@@ -205,7 +205,7 @@ namespace SWAT_4_Automator
                 var dr = fbd.ShowDialog();
                 if (dr == DialogResult.OK)
                 {
-                    SetSWatDir(fbd.SelectedPath);
+                    SetSwatDir(fbd.SelectedPath);
                     ShowBackupPrompt();
                 }
             }

@@ -154,8 +154,8 @@ namespace SWAT_4_Automator
             this.toolTip.SetToolTip(this.btnUseBackDrop, "Replaces the original backdrops with blank/black backdrops.\r\nThis applys to all m" +
         "enu screens, not just main");
             this.btnUseBackDrop.UseVisualStyleBackColor = true;
-            this.btnUseBackDrop.Click += new System.EventHandler(this.btnChangeBackDrop_Click);
-            this.btnUseBackDrop.MouseEnter += new System.EventHandler(this.btnSaveBackDrop_MouseEnter);
+            this.btnUseBackDrop.Click += new System.EventHandler(this.btnUseBackDrop_Click);
+            this.btnUseBackDrop.MouseEnter += new System.EventHandler(this.btnUseBackDrop_MouseEnter);
             this.btnUseBackDrop.MouseLeave += new System.EventHandler(this.Generic_MouseLeave);
             // 
             // btnSetCtrlToCrouch
@@ -250,15 +250,15 @@ namespace SWAT_4_Automator
             }
             else
             {
-                var normalDir = Path.Combine(Settings.Default.SwatDir, "Content", "System", "SWAT4.ini");
-                var normalSet = SetFullScreenRes(normalDir);
+                var normalIni = Path.Combine(Settings.Default.SwatDir, "Content", "System", "SWAT4.ini");
+                var normalSet = SetFullScreenRes(normalIni);
                 if (normalSet)
                 {
                     var scrnSize = "(" + Screen.PrimaryScreen.Bounds.Width + "x" + Screen.PrimaryScreen.Bounds.Height + ")";
                     NotificationForm.AddNotification("SWAT 4 full-screen resolution set to " + scrnSize, NotificationForm.NotifyType.Success);
                 }
-                var expDir = Path.Combine(Settings.Default.SwatDir, "ContentExpansion", "System", "SWAT4X.ini");
-                var expSet = SetFullScreenRes(expDir);
+                var expIni = Path.Combine(Settings.Default.SwatDir, "ContentExpansion", "System", "SWAT4X.ini");
+                var expSet = SetFullScreenRes(expIni);
                 if (expSet)
                 {
                     var scrnSize = "(" + Screen.PrimaryScreen.Bounds.Width + "x" + Screen.PrimaryScreen.Bounds.Height + ")";
@@ -276,8 +276,7 @@ namespace SWAT_4_Automator
                 editor.ModifyValueOfAll("FullscreenViewportX", fullWidth);
                 var fullHeight = Screen.PrimaryScreen.Bounds.Height.ToString();
                 editor.ModifyValueOfAll("FullscreenViewportY", fullHeight);
-                var success = SaveIniEditor(editor);
-                return success;
+                return SaveIniEditor(editor);
             }
             var comment = "Could not find " + Path.GetFileName(path);
             NotificationForm.AddNotification(comment, NotificationForm.NotifyType.Error);
@@ -292,10 +291,10 @@ namespace SWAT_4_Automator
             }
             else
             {
-                var normalDir = Path.Combine(Settings.Default.SwatDir, "Content", "System", "SWAT4.ini");
-                if (File.Exists(normalDir))
+                var normalIni = Path.Combine(Settings.Default.SwatDir, "Content", "System", "SWAT4.ini");
+                if (File.Exists(normalIni))
                 {
-                    var editor = new IniEditor(normalDir);
+                    var editor = new IniEditor(normalIni);
                     editor.RemoveLine("Suppress=WindowedMode");
                     var success = SaveIniEditor(editor);
                     if (success)
@@ -308,10 +307,10 @@ namespace SWAT_4_Automator
                     var comment = "Could not find SWAT4.ini";
                     NotificationForm.AddNotification(comment, NotificationForm.NotifyType.Error);
                 }
-                var expDir = Path.Combine(Settings.Default.SwatDir, "ContentExpansion", "System", "SWAT4X.ini");
-                if (File.Exists(expDir))
+                var expIni = Path.Combine(Settings.Default.SwatDir, "ContentExpansion", "System", "SWAT4X.ini");
+                if (File.Exists(expIni))
                 {
-                    var editor = new IniEditor(expDir);
+                    var editor = new IniEditor(expIni);
                     editor.RemoveLine("Suppress=WindowedMode");
                     var success = SaveIniEditor(editor);
                     if (success)
@@ -335,10 +334,10 @@ namespace SWAT_4_Automator
                 return;
             }
 
-            var normalDir = Path.Combine(Settings.Default.SwatDir, "Content", "System", "SWAT4.ini");
-            if (File.Exists(normalDir))
+            var normalIni = Path.Combine(Settings.Default.SwatDir, "Content", "System", "SWAT4.ini");
+            if (File.Exists(normalIni))
             {
-                var editor = new IniEditor(normalDir);
+                var editor = new IniEditor(normalIni);
                 editor.ModifyValue("[Engine.GameEngine]", "EnableDevTools", "True", false, true);
                 editor.ModifyValue("[SwatEd.UnrealEdEngine]", "EnableDevTools", "True", false, true);
                 var success = SaveIniEditor(editor);
@@ -352,10 +351,10 @@ namespace SWAT_4_Automator
                 var comment = "Could not find SWAT4.ini";
                 NotificationForm.AddNotification(comment, NotificationForm.NotifyType.Error);
             }
-            var expDir = Path.Combine(Settings.Default.SwatDir, "ContentExpansion", "System", "SWAT4X.ini");
-            if (File.Exists(expDir))
+            var expIni = Path.Combine(Settings.Default.SwatDir, "ContentExpansion", "System", "SWAT4X.ini");
+            if (File.Exists(expIni))
             {
-                var editor = new IniEditor(expDir);
+                var editor = new IniEditor(expIni);
                 editor.ModifyValue("[Engine.GameEngine]", "EnableDevTools", "True", false, true);
                 editor.ModifyValue("[SwatEd.UnrealEdEngine]", "EnableDevTools", "True", false, true);
                 var success = SaveIniEditor(editor);
@@ -386,10 +385,10 @@ namespace SWAT_4_Automator
                     crouchCommand = "ToggleCrouching 0";
                 }
 
-                var normalDir = Path.Combine(Settings.Default.SwatDir, "Content", "System", "User.ini");
-                if (File.Exists(normalDir))
+                var normalUser = Path.Combine(Settings.Default.SwatDir, "Content", "System", "User.ini");
+                if (File.Exists(normalUser))
                 {
-                    var editor = new IniEditor(normalDir);
+                    var editor = new IniEditor(normalUser);
                     editor.ModifyValue("[Engine.Input]", "Ctrl", crouchCommand, false, true);
                     var success = SaveIniEditor(editor);
                     if (success)
@@ -401,10 +400,10 @@ namespace SWAT_4_Automator
                 {
                     NotificationForm.AddNotification("Could not find User.ini", NotificationForm.NotifyType.Warning);
                 }
-                var expDir = Path.Combine(Settings.Default.SwatDir, "ContentExpansion", "System", "User.ini");
-                if (File.Exists(expDir))
+                var expUser = Path.Combine(Settings.Default.SwatDir, "ContentExpansion", "System", "User.ini");
+                if (File.Exists(expUser))
                 {
-                    var editor = new IniEditor(expDir);
+                    var editor = new IniEditor(expUser);
                     editor.ModifyValue("[Engine.Input]", "Ctrl", crouchCommand, false, true);
                     var success = SaveIniEditor(editor);
                     if (success)
@@ -419,7 +418,7 @@ namespace SWAT_4_Automator
             }
         }
 
-        private void btnChangeBackDrop_Click(object sender, EventArgs e)
+        private void btnUseBackDrop_Click(object sender, EventArgs e)
         {
             var question = MessageBox.Show("Would you like to backup your current splash scenes?", Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (question == DialogResult.Yes)
@@ -525,10 +524,10 @@ namespace SWAT_4_Automator
             }
             else
             {
-                var normalDir = Path.Combine(Settings.Default.SwatDir, "Content", "System", "SWAT4.ini");
-                if (File.Exists(normalDir))
+                var normalIni = Path.Combine(Settings.Default.SwatDir, "Content", "System", "SWAT4.ini");
+                if (File.Exists(normalIni))
                 {
-                    var editor = new IniEditor(normalDir);
+                    var editor = new IniEditor(normalIni);
                     editor.ModifyValue("[IpDrv.TcpNetDriver]", "AllowDownloads", "True", false, true);
                     if (SaveIniEditor(editor))
                     {
@@ -539,10 +538,10 @@ namespace SWAT_4_Automator
                 {
                     NotificationForm.AddNotification("Could not find SWAT4.ini", NotificationForm.NotifyType.Warning);
                 }
-                var expDir = Path.Combine(Settings.Default.SwatDir, "ContentExpansion", "System", "SWAT4X.ini");
-                if (File.Exists(expDir))
+                var expIni = Path.Combine(Settings.Default.SwatDir, "ContentExpansion", "System", "SWAT4X.ini");
+                if (File.Exists(expIni))
                 {
-                    var editor = new IniEditor(expDir);
+                    var editor = new IniEditor(expIni);
                     editor.ModifyValue("[IpDrv.TcpNetDriver]", "AllowDownloads", "True", false, true);
                     if (SaveIniEditor(editor))
                     {
@@ -556,7 +555,7 @@ namespace SWAT_4_Automator
             }
         }
 
-        private void btnSaveBackDrop_MouseEnter(object sender, EventArgs e)
+        private void btnUseBackDrop_MouseEnter(object sender, EventArgs e)
         {
             pictureBox.Image = Resources.BackDrop;
         }
@@ -615,15 +614,15 @@ namespace SWAT_4_Automator
 
         private void btnCreateEditorShortcut_Click(object sender, EventArgs e)
         {
-            var normalDir = Path.Combine(Settings.Default.SwatDir, "Content", "System", "SwatEd.exe");
-            var expDir = Path.Combine(Settings.Default.SwatDir, "ContentExpansion", "System", "SwatEd.exe");
-            if (File.Exists(expDir))
+            var normalEditor = Path.Combine(Settings.Default.SwatDir, "Content", "System", "SwatEd.exe");
+            var expEditor = Path.Combine(Settings.Default.SwatDir, "ContentExpansion", "System", "SwatEd.exe");
+            if (File.Exists(expEditor))
             {
-                CreateEditorShortcutToEditor(expDir);
+                CreateEditorShortcutToEditor(expEditor);
             }
-            else if (File.Exists(normalDir))
+            else if (File.Exists(normalEditor))
             {
-                CreateEditorShortcutToEditor(normalDir);
+                CreateEditorShortcutToEditor(normalEditor);
             }
         }
 
@@ -665,8 +664,8 @@ namespace SWAT_4_Automator
             }
             else
             {
-                var normalDir = Path.Combine(Settings.Default.SwatDir, "Content", "System", "SWAT4.ini");
-                var normalSet = SetNameProperty("[URL]", normalDir);
+                var normalIni = Path.Combine(Settings.Default.SwatDir, "Content", "System", "SWAT4.ini");
+                var normalSet = SetNameProperty("[URL]", normalIni);
 
                 var normalUser = Path.Combine(Settings.Default.SwatDir, "Content", "System", "User.ini");
                 var normalUserSet = SetNameProperty("[DefaultPlayer]", normalUser);
@@ -676,8 +675,8 @@ namespace SWAT_4_Automator
                     NotificationForm.AddNotification(Environment.UserName + " is now your player name for SWAT4", NotificationForm.NotifyType.Success);
                 }
 
-                var expDir = Path.Combine(Settings.Default.SwatDir, "ContentExpansion", "System", "SWAT4X.ini");
-                var expSet = SetNameProperty("[URL]", expDir);
+                var expIni = Path.Combine(Settings.Default.SwatDir, "ContentExpansion", "System", "SWAT4X.ini");
+                var expSet = SetNameProperty("[URL]", expIni);
 
                 var expUser = Path.Combine(Settings.Default.SwatDir, "ContentExpansion", "System", "User.ini");
                 var expUserSet = SetNameProperty("[DefaultPlayer]", expUser);

@@ -651,9 +651,9 @@ namespace SWAT_4_Automator
             this.comboContentFiles.Name = "comboContentFiles";
             this.comboContentFiles.Size = new System.Drawing.Size(465, 21);
             this.comboContentFiles.TabIndex = 11;
-            this.comboContentFiles.DropDown += new System.EventHandler(this.comboContentTSSFiles_DropDown);
+            this.comboContentFiles.DropDown += new System.EventHandler(this.comboFiles_DropDown);
             this.comboContentFiles.SelectedIndexChanged += new System.EventHandler(this.comboIniFiles_SelectedIndexChanged);
-            this.comboContentFiles.DropDownClosed += new System.EventHandler(this.comboContentTSSFiles_DropDown);
+            this.comboContentFiles.DropDownClosed += new System.EventHandler(this.comboFiles_DropDown);
             // 
             // comboContentTSSFiles
             // 
@@ -666,9 +666,9 @@ namespace SWAT_4_Automator
             this.comboContentTSSFiles.Name = "comboContentTSSFiles";
             this.comboContentTSSFiles.Size = new System.Drawing.Size(413, 21);
             this.comboContentTSSFiles.TabIndex = 10;
-            this.comboContentTSSFiles.DropDown += new System.EventHandler(this.comboContentTSSFiles_DropDown);
+            this.comboContentTSSFiles.DropDown += new System.EventHandler(this.comboFiles_DropDown);
             this.comboContentTSSFiles.SelectedIndexChanged += new System.EventHandler(this.comboContentExpIniFiles_SelectedIndexChanged);
-            this.comboContentTSSFiles.DropDownClosed += new System.EventHandler(this.comboContentTSSFiles_DropDown);
+            this.comboContentTSSFiles.DropDownClosed += new System.EventHandler(this.comboFiles_DropDown);
             // 
             // IniEditorControl
             // 
@@ -694,7 +694,7 @@ namespace SWAT_4_Automator
         }
         #endregion
 
-        private void comboContentTSSFiles_DropDown(object sender, EventArgs e)
+        private void comboFiles_DropDown(object sender, EventArgs e)
         {
             Misc.PlaySound(Properties.Resources.DropDownClick);
         }

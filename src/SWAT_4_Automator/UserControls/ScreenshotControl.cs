@@ -132,7 +132,7 @@ namespace SWAT_4_Automator
         private void btnMove_Click(object sender, EventArgs e)
         {
             string swatScreenPath = Path.Combine(Properties.Settings.Default.SwatDir, "Content", "System");
-            string tssTrenchesPath = Path.Combine(Properties.Settings.Default.SwatDir, "ContentExpansion", "System");
+            string tssScreenPath = Path.Combine(Properties.Settings.Default.SwatDir, "ContentExpansion", "System");
             string myPicturesPath = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
 
             if (string.IsNullOrEmpty(myPicturesPath))
@@ -150,8 +150,8 @@ namespace SWAT_4_Automator
                 //Add files from base game and TSS
                 if (Directory.Exists(swatScreenPath))
                     files.AddRange(Directory.GetFiles(swatScreenPath, "*.bmp"));
-                if (Directory.Exists(tssTrenchesPath))
-                    files.AddRange(Directory.GetFiles(tssTrenchesPath, "*.bmp"));
+                if (Directory.Exists(tssScreenPath))
+                    files.AddRange(Directory.GetFiles(tssScreenPath, "*.bmp"));
 
                 pnlLayout.SuspendLayout();
 
