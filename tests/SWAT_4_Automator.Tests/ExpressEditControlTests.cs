@@ -75,6 +75,13 @@ namespace SWAT_4_Automator.Tests
         {
             File.WriteAllText(Path.Combine(_swat, "Content", "Maps", "swat_splashscene.s4m"), "old scene");
             File.WriteAllText(Path.Combine(_swat, "ContentExpansion", "Maps", "swat_splashscene.s4m"), "old TSS scene");
+            File.WriteAllText("Backups", "a file where the folder goes");
+            using (Ui.OnDialogs(f => f.DialogResult = DialogResult.Yes))
+                Click("btnUseBackDrop");
+            Assert.Equal("old scene", File.ReadAllText(Path.Combine(_swat, "Content", "Maps", "swat_splashscene.s4m")));
+            Assert.Equal("old TSS scene", File.ReadAllText(Path.Combine(_swat, "ContentExpansion", "Maps", "swat_splashscene.s4m")));
+
+            File.Delete("Backups");
             using (Ui.OnDialogs(f => f.DialogResult = DialogResult.Yes))
                 Click("btnUseBackDrop");
             Assert.Equal("old scene", File.ReadAllText(Path.Combine("Backups", "swat_splashscene.s4m")));
@@ -112,9 +119,11 @@ namespace SWAT_4_Automator.Tests
         {
             var pictureBox = Ui.Find<PictureBox>(_control, "pictureBox");
             Ui.Call(_control, "btnSetName_MouseEnter", _control, EventArgs.Empty);
-            Assert.NotNull(pictureBox.Image);
+            var preview = pictureBox.Image;
+            Assert.NotNull(preview);
             Ui.Call(_control, "Generic_MouseLeave", _control, EventArgs.Empty);
             Assert.Null(pictureBox.Image);
+            Assert.Throws<ArgumentException>(() => preview.Width);
 
             Click("btnSetName");
             AssertIniFiles(Ui.Swat4Ini.Replace("Name=Player", "Name=" + Environment.UserName), Ui.UserIni.Replace("Name=Player", "Name=" + Environment.UserName));

@@ -77,6 +77,14 @@ namespace SWAT_4_Automator.Tests
             grid.Rows[2].Selected = true;
             Ui.Call(grid, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.C));
             Assert.Equal("../System/*.u", Clipboard.GetText());
+
+            grid.ClearSelection();
+            Ui.Call(grid, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.C));
+            control.ContentComboIndex = 1;
+            grid.ClearSelection();
+            grid.Rows[2].Selected = true;
+            Ui.Call(grid, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.C));
+            Assert.Equal("../System/*.u", Clipboard.GetText());
         }
 
         static void AddKey(IniEditorControl control, string section, string key, string value, bool createSection)

@@ -98,9 +98,11 @@ namespace SWAT_4_Automator.Tests
             Assert.Empty(Ui.Notifications());
 
             string about = null;
-            using (Ui.OnDialogs(f => { about = f.Controls.Cast<Control>().First().Text; f.Close(); }))
+            Form aboutForm = null;
+            using (Ui.OnDialogs(f => { about = f.Controls.Cast<Control>().First().Text; aboutForm = f; f.Close(); }))
                 Ui.Find<Button>(form, "btnAbout").PerformClick();
             Assert.StartsWith("SWAT 4 Assistant\nVersion ", about);
+            Assert.True(aboutForm.IsDisposed);
             form.Close();
         }
 

@@ -43,21 +43,29 @@ namespace SWAT_4_Automator.Tests
         {
             var pictures = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyPictures), "SWAT4 Screenshots");
             _control.LoadScreenshotsFromSWAT4(false);
+            var shown = Previews();
             Ui.Find<Button>(_control, "btnMove").PerformClick();
 
             Assert.Empty(Previews());
+            Assert.All(shown, p => Assert.True(p.IsDisposed));
             Assert.Empty(Directory.GetFiles(Path.Combine(_swat, "Content", "System"), "*.bmp"));
             Assert.Equal(new[] { "Shot0000 (2).bmp", "Shot0000.bmp", "Shot0001 (2).bmp", "Shot0001.bmp", "Shot0002.bmp" },
                 Directory.GetFiles(pictures).Select(Path.GetFileName).OrderBy(n => n));
+
+            File.Copy(Path.Combine(pictures, "Shot0000.bmp"), Path.Combine(_swat, "Content", "System", "Shot0000.bmp"));
+            Ui.Find<Button>(_control, "btnMove").PerformClick();
+            Assert.True(File.Exists(Path.Combine(pictures, "Shot0000 (3).bmp")));
         }
 
         [Fact]
         public void DeleteAllRemovesBothGamesScreenshots()
         {
             _control.LoadScreenshotsFromSWAT4(false);
+            var shown = Previews();
             Ui.Find<Button>(_control, "btnDeleteAll").PerformClick();
 
             Assert.Empty(Previews());
+            Assert.All(shown, p => Assert.True(p.IsDisposed));
             Assert.Empty(Directory.GetFiles(Path.Combine(_swat, "Content", "System"), "*.bmp"));
             Assert.Empty(Directory.GetFiles(Path.Combine(_swat, "ContentExpansion", "System"), "*.bmp"));
         }

@@ -278,8 +278,8 @@ namespace SWAT_4_Automator
         {
             Opacity = 0.3;
             NotificationForm.Current.Opacity = 0.3;
-            var aboutForm = new AboutForm();
-            aboutForm.ShowDialog();
+            using (var aboutForm = new AboutForm())
+                aboutForm.ShowDialog();
             Opacity = 1;
             NotificationForm.Current.Opacity = 1;
         }

@@ -455,6 +455,7 @@ namespace SWAT_4_Automator
                 catch (Exception ex)
                 {
                     NotificationForm.AddNotification(ex.Message, NotificationForm.NotifyType.Error);
+                    return;
                 }
             }
 
@@ -562,6 +563,8 @@ namespace SWAT_4_Automator
 
         private void Generic_MouseLeave(object sender, EventArgs e)
         {
+            if (pictureBox.Image != null)
+                pictureBox.Image.Dispose();
             pictureBox.Image = null;
         }
 
@@ -722,7 +725,7 @@ namespace SWAT_4_Automator
         {
             var bp = new Bitmap(422, 226);
             var label = "Change name to " + Environment.UserName + ".";
-            var textFont = new Font("Tahoma", 15, FontStyle.Regular);
+            using (var textFont = new Font("Tahoma", 15, FontStyle.Regular))
             using (var gp = Graphics.FromImage(bp))
             {
                 gp.TextContrast = 1;
@@ -740,7 +743,7 @@ namespace SWAT_4_Automator
             var w = Screen.PrimaryScreen.Bounds.Size.Width.ToString(System.Globalization.CultureInfo.InvariantCulture);
             var h = Screen.PrimaryScreen.Bounds.Size.Height.ToString(System.Globalization.CultureInfo.InvariantCulture);
             var label = "setres " + w + "x" + h;
-            var textFont = new Font("Tahoma", 18, FontStyle.Regular);
+            using (var textFont = new Font("Tahoma", 18, FontStyle.Regular))
             using (var gp = Graphics.FromImage(bp))
             {
                 gp.TextContrast = 1;

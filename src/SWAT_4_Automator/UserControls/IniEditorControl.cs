@@ -333,11 +333,12 @@ namespace SWAT_4_Automator
 
         private void dataGridView_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.Control && e.KeyCode == Keys.C)
+            if (e.Control && e.KeyCode == Keys.C && dataGridView.SelectedRows.Count > 0)
             {
-                string value = dataGridView.SelectedRows[0].Cells[1].Value.ToString();
+                string value = Convert.ToString(dataGridView.SelectedRows[0].Cells[1].Value);
 
-                Clipboard.SetText(value);
+                if (value.Length > 0)
+                    Clipboard.SetText(value);
 
                 e.Handled = true;
             }

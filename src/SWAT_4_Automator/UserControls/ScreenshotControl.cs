@@ -105,7 +105,8 @@ namespace SWAT_4_Automator
             if (Directory.Exists(tssScreenPath))
                 this.DeleteAllScreenShots(tssScreenPath);
 
-            pnlLayout.Controls.Clear();
+            while (pnlLayout.Controls.Count > 0)
+                pnlLayout.Controls[0].Dispose();
         }
 
         void DeleteAllScreenShots(String dir)
@@ -160,10 +161,10 @@ namespace SWAT_4_Automator
                     try
                     {
                         //If the image already exists in the destination, move it just change the name slightly
-                        if (File.Exists(myPicturesPath + Path.GetFileName(path)))
-                            File.Move(path, myPicturesPath + Path.GetFileNameWithoutExtension(path) + " (2).bmp");
-                        else
-                            File.Move(path, myPicturesPath + Path.GetFileName(path));
+                        string target = myPicturesPath + Path.GetFileName(path);
+                        for (int copy = 2; File.Exists(target); copy++)
+                            target = myPicturesPath + Path.GetFileNameWithoutExtension(path) + " (" + copy + ").bmp";
+                        File.Move(path, target);
 
                         //Remove it from the preview
                         for (int i = 0; i < pnlLayout.Controls.Count; i++)
@@ -172,7 +173,7 @@ namespace SWAT_4_Automator
 
                             if (display != null && display.FileName.Equals(path, StringComparison.InvariantCultureIgnoreCase))
                             {
-                                pnlLayout.Controls.RemoveAt(i);
+                                display.Dispose();
                                 i--;
                             }
                         }

@@ -23,8 +23,18 @@ namespace SWAT_4_Automator
             set
             {
                 _fileName = value;
+                Image oldImage = Image;
                 Image = new Bitmap(new MemoryStream(File.ReadAllBytes(value)));
+                if (oldImage != null)
+                    oldImage.Dispose();
             }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && Image != null)
+                Image.Dispose();
+            base.Dispose(disposing);
         }
     }
 }

@@ -101,6 +101,8 @@ namespace SelnoNex.ExtendedControls
         protected override void OnSizeChanged(EventArgs e)
         {
             base.OnSizeChanged(e);
+            if (!LayoutOnResize)
+                return;
             SuspendLayout();
             LayoutControls();
             ResumeLayout();
